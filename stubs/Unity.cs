@@ -35,20 +35,14 @@ namespace UnityEngine {
 		public static Camera main;
 	}
 
-	public struct Quaternion {
-		public float x, y, z, w;
-		public Quaternion (float x, float y, float z, float w) {
-			this.x = x; this.y = y; this.z = z; this.w = w;
-		}
-	}
+	public record struct Quaternion (float x, float y, float z, float w);
 
 	public class RectTransform {
 		public Quaternion rotation;
 	}
 
 	public static class Time {
-		public static float time;
-		public static float timeScale = 1;
+		public static float time, timeScale = 1;
 	}
 
 	public static class PlayerPrefs {

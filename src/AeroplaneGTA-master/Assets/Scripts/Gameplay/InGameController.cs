@@ -69,12 +69,12 @@ public class InGameController : MonoBehaviour {
 		if (isBraking) {
 			_throttleScroll.value = 0;
 		}
-		if(AeroplaneController.instance.Altitude > (AeroplaneController.instance.PlaneHeightLimit - 100) )
+		if(AeroplaneController.instance && AeroplaneController.instance.Altitude > (AeroplaneController.instance.PlaneHeightLimit - 100) )
 		{
 			WarningTxt.GetComponent<Text>().text = "Warning: Too High!";
 			WarningTxt.SetActive(((int)Time.time % 2 == 0)?true:false);
 		}
-		else if(AeroplaneController.instance.Altitude < 100  && AeroplaneController.instance.PitchAngle > 0.1f)
+		else if(AeroplaneController.instance && AeroplaneController.instance.Altitude < 100  && AeroplaneController.instance.PitchAngle > 0.1f)
 		{
 			WarningTxt.GetComponent<Text>().text = "Impact Warning!";
 			WarningTxt.SetActive(true);
@@ -82,11 +82,11 @@ public class InGameController : MonoBehaviour {
 		else
 			WarningTxt.SetActive(false);
 
-		if(AeroplaneController.instance.Altitude >45&&isGearBtn.isOn && HelpManager.instance ){
+		if(AeroplaneController.instance && AeroplaneController.instance.Altitude >45&&isGearBtn.isOn && HelpManager.instance ){
 			HelpManager.instance.ShowGearHelp();
 		}
 
-		if(AeroplaneController.instance.Altitude <45 && !isGearBtn.isOn && HelpManager.instance){
+		if(AeroplaneController.instance && AeroplaneController.instance.Altitude <45 && !isGearBtn.isOn && HelpManager.instance){
 			HelpManager.instance.ShowGearEngageHelp();
 		}
 
